@@ -28,6 +28,17 @@ public class jobs
 
     void Set(string name, object value) => typeof(game).GetField(name).SetValue(state, value);
 
+    static void ClickEachStage(string button, int times)
+    {
+        foreach (var x in player.stages)
+        {
+            for (int i = 0; i < times; i++)
+            {
+                player.Click(button + x);
+            }
+        }
+    }
+
     [Fact]
     public void LoadingBarFillsAtAThirdASecondAndLoadsTheGameWhenFull()
     {
@@ -75,23 +86,11 @@ public class jobs
     [Fact]
     public void WorkersAreAddedUnderTheCapWhileFreeAndRemovedDownToZero()
     {
-        foreach (var x in player.stages)
-        {
-            for (int i = 0; i < 3; i++)
-            {
-                player.Click("ButtonAddWork" + x);
-            }
-        }
+        ClickEachStage("ButtonAddWork", 3);
         Assert.Equal(new float[] { 2, 2, 1, 0 }, player.stages.Select(x => Field("work" + x)));
         Assert.Equal(0, state.Work);
         Assert.Equal(0, state.MaxWork);
-        foreach (var x in player.stages)
-        {
-            for (int i = 0; i < 3; i++)
-            {
-                player.Click("ButtonRemoveWork" + x);
-            }
-        }
+        ClickEachStage("ButtonRemoveWork", 3);
         Assert.Equal(new float[] { 0, 0, 0, 0 }, player.stages.Select(x => Field("work" + x)));
         Assert.Equal(5, state.Work);
         Assert.Equal(5, state.MaxWork);
