@@ -86,10 +86,10 @@ public static class player
         if (scene == "game")
         {
             new GameObject("Main Camera").AddComponent<game>();
-            foreach (var stage in new[] { "heat", "tanks", "kilns", "fluid" })
+            foreach (var x in stages)
             {
-                new GameObject(stage + "Panel2").SetActive(false);
-                new GameObject(stage + "Panel3").SetActive(false);
+                new GameObject(x.ToLower() + "Panel2").SetActive(false);
+                new GameObject(x.ToLower() + "Panel3").SetActive(false);
             }
             float y = 400;
             foreach (var header in new[] { "tanksPanel1", "kilnsPanel1", "fluidPanel1", "workPanel" })
