@@ -33,21 +33,21 @@ public class Work : MonoBehaviour
         // object must exist when the scene loads.
         Game = GameObject.Find("Main Camera");
 
-        // Restarts a production loop for every stage whose auto panel is already shown, for
-        // example when the scene opens with it on.
-        if(AvtoWorkHeatPanel.activeSelf)
+        // The stage's status button restarts its production loop when its auto panel is already
+        // shown, for example when the scene opens with it on; the other buttons start none.
+        if(AvtoWorkHeatPanel.activeSelf && gameObject.name == "ButtonStatusWorkHeat")
         { 
             StartCoroutine(ProductHeat());
         }
-        if(AvtoWorkTanksPanel.activeSelf)
+        if(AvtoWorkTanksPanel.activeSelf && gameObject.name == "ButtonStatusWorkTanks")
         {
             StartCoroutine(ProductTanks());        
         }
-        if(AvtoWorkKilnsPanel.activeSelf)
+        if(AvtoWorkKilnsPanel.activeSelf && gameObject.name == "ButtonStatusWorkKilns")
         {
             StartCoroutine(ProductKilns());
         }
-        if(AvtoWorkFluidPanel.activeSelf)
+        if(AvtoWorkFluidPanel.activeSelf && gameObject.name == "ButtonStatusWorkFluid")
         {
             StartCoroutine(ProductFluid());
         }
@@ -62,8 +62,9 @@ public class Work : MonoBehaviour
                 AvtoWorkHeatPanel.SetActive(!AvtoWorkHeatPanel.activeSelf);
                 TextStatusWorkHeatOn.SetActive(!TextStatusWorkHeatOn.activeSelf);
                 TextStatusWorkHeatOff.SetActive(!TextStatusWorkHeatOff.activeSelf);
-                // A loop starts on every press. Turning auto off makes the loop stop at its next
-                // check, because its condition reads the panel state.
+                // Every press replaces this button's loop, so one loop runs however fast auto is
+                // turned off and on; with auto off, the new loop ends at its first check.
+                StopAllCoroutines();
                 StartCoroutine(ProductHeat());
                 // HeatWork is flipped with the panels, so it stays in step with them only if both
                 // start out agreeing.
@@ -74,6 +75,7 @@ public class Work : MonoBehaviour
                 AvtoWorkTanksPanel.SetActive(!AvtoWorkTanksPanel.activeSelf);
                 TextStatusWorkTanksOn.SetActive(!TextStatusWorkTanksOn.activeSelf);
                 TextStatusWorkTanksOff.SetActive(!TextStatusWorkTanksOff.activeSelf);
+                StopAllCoroutines();
                 StartCoroutine(ProductTanks());
                 Game.GetComponent<game>().TanksWork = !Game.GetComponent<game>().TanksWork;
                 break;
@@ -82,6 +84,7 @@ public class Work : MonoBehaviour
                 AvtoWorkKilnsPanel.SetActive(!AvtoWorkKilnsPanel.activeSelf);
                 TextStatusWorkKilnsOn.SetActive(!TextStatusWorkKilnsOn.activeSelf);
                 TextStatusWorkKilnsOff.SetActive(!TextStatusWorkKilnsOff.activeSelf);
+                StopAllCoroutines();
                 StartCoroutine(ProductKilns());
                 Game.GetComponent<game>().KilnsWork = !Game.GetComponent<game>().KilnsWork;
                 break;
@@ -90,6 +93,7 @@ public class Work : MonoBehaviour
                 AvtoWorkFluidPanel.SetActive(!AvtoWorkFluidPanel.activeSelf);
                 TextStatusWorkFluidOn.SetActive(!TextStatusWorkFluidOn.activeSelf);
                 TextStatusWorkFluidOff.SetActive(!TextStatusWorkFluidOff.activeSelf);
+                StopAllCoroutines();
                 StartCoroutine(ProductFluid());
                 Game.GetComponent<game>().FluidWork = !Game.GetComponent<game>().FluidWork;
                 break;

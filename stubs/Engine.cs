@@ -14,7 +14,7 @@ namespace UnityEngine
         internal static string pendingLevel;
         // Time in whole microseconds, so that five frames of 0.02 s are exactly 0.1 s.
         static long now;
-        static List<(IEnumerator routine, long resumeAt)> coroutines = new List<(IEnumerator, long)>();
+        internal static List<(MonoBehaviour owner, IEnumerator routine, long resumeAt)> coroutines = new List<(MonoBehaviour, IEnumerator, long)>();
 
         public static void LoadScene(string name)
         {
@@ -38,7 +38,7 @@ namespace UnityEngine
             coroutines.RemoveAll(c => c.resumeAt <= now);
             foreach (var c in due)
             {
-                Resume(c.routine);
+                Resume(c.owner, c.routine);
             }
             if (pendingLevel != null)
             {
@@ -46,11 +46,11 @@ namespace UnityEngine
             }
         }
 
-        internal static void Resume(IEnumerator routine)
+        internal static void Resume(MonoBehaviour owner, IEnumerator routine)
         {
             if (routine.MoveNext())
             {
-                coroutines.Add((routine, now + Microseconds((routine.Current as WaitForSeconds)?.seconds ?? 0)));
+                coroutines.Add((owner, routine, now + Microseconds((routine.Current as WaitForSeconds)?.seconds ?? 0)));
             }
         }
 

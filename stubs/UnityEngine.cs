@@ -63,7 +63,9 @@ namespace UnityEngine
     public class MonoBehaviour : Component
     {
         // Runs the routine to its first yield now; the engine resumes it when its wait is over.
-        public void StartCoroutine(IEnumerator routine) => Engine.Resume(routine);
+        public void StartCoroutine(IEnumerator routine) => Engine.Resume(this, routine);
+
+        public void StopAllCoroutines() => Engine.coroutines.RemoveAll(c => c.owner == this);
     }
 
     public class WaitForSeconds

@@ -115,6 +115,26 @@ public class jobs
         state.Heat = 5;
         player.Wait(1);
         Assert.Equal(5, state.Heat);
+        // Off and on again within a tick leaves one loop running.
+        player.Click("ButtonStatusWorkHeat");
+        player.Wait(0.04);
+        player.Click("ButtonStatusWorkHeat");
+        player.Click("ButtonStatusWorkHeat");
+        player.Wait(10);
+        Assert.Equal(6.02, state.Heat, 2);
+        // A scene that opens with auto on runs one loop, though every worker button carries Work.
+        var build = Engine.sceneBuilder;
+        Engine.sceneBuilder = scene =>
+        {
+            build(scene);
+            Object("NotAvtoWorkHeatPanel").SetActive(false);
+            Object("AvtoWorkHeatPanel").SetActive(true);
+        };
+        Engine.LoadScene("game");
+        state = GameObject.Find("Main Camera").GetComponent<game>();
+        player.Click("ButtonAddWorkHeat");
+        player.Wait(10);
+        Assert.Equal(1, state.Heat, 2);
     }
 
     [Fact]
