@@ -39,9 +39,9 @@ public class ButtonsUp : MonoBehaviour
 				Game.GetComponent<game>().Tanks -= Game.GetComponent<game>().costMaxHeat;
 				Game.GetComponent<game>().levelMaxHeat += 1;
 				Game.GetComponent<game>().costMaxHeat = Game.GetComponent<game>().costMaxHeat * 1.15f;
-				// The cast truncates the result. For example, 20 becomes 23, but 6 gives 6.9 and
-				// stays 6, so small values need several levels before they move.
-				Game.GetComponent<game>().maxHeat = (int)(Game.GetComponent<game>().maxHeat * 1.15f);
+				// The cast truncates the result, but it grows by at least 1. For example, 20 becomes
+				// 23, and 6 gives 6.9, which becomes 7.
+				Game.GetComponent<game>().maxHeat = System.Math.Max(Game.GetComponent<game>().maxHeat + 1, (int)(Game.GetComponent<game>().maxHeat * 1.15f));
 				break;
 			case "ButtonMaxWorkHeatUp":
 				Game.GetComponent<game>().Kilns -= Game.GetComponent<game>().costMaxWorkHeat;
@@ -55,9 +55,9 @@ public class ButtonsUp : MonoBehaviour
 				Game.GetComponent<game>().Fluid -= Game.GetComponent<game>().costEffectWorkHeat;
 				Game.GetComponent<game>().levelEffectWorkHeat += 1;
 				Game.GetComponent<game>().costEffectWorkHeat = Game.GetComponent<game>().costEffectWorkHeat * 1.4f;
-				// The cast truncates, so any effect below 7 stays the same. For example, 4 × 1.15
-				// is 4.6, which becomes 4.
-				Game.GetComponent<game>().effectWorkHeat = (int)(Game.GetComponent<game>().effectWorkHeat * 1.15f);
+				// The cast truncates, so an effect below 7 grows by 1 instead. For example, 4 × 1.15
+				// is 4.6, which becomes 5.
+				Game.GetComponent<game>().effectWorkHeat = System.Math.Max(Game.GetComponent<game>().effectWorkHeat + 1, (int)(Game.GetComponent<game>().effectWorkHeat * 1.15f));
 				break;
 
 		}
@@ -78,7 +78,7 @@ public class ButtonsUp : MonoBehaviour
 				Game.GetComponent<game>().Tanks -= Game.GetComponent<game>().costMaxTanks;
 				Game.GetComponent<game>().levelMaxTanks += 1;
 				Game.GetComponent<game>().costMaxTanks = Game.GetComponent<game>().costMaxTanks * 1.15f;
-				Game.GetComponent<game>().maxTanks = (int)(Game.GetComponent<game>().maxTanks * 1.15f);
+				Game.GetComponent<game>().maxTanks = System.Math.Max(Game.GetComponent<game>().maxTanks + 1, (int)(Game.GetComponent<game>().maxTanks * 1.15f));
 				break;
 			case "ButtonMaxWorkTanksUp":
 				Game.GetComponent<game>().Kilns -= Game.GetComponent<game>().costMaxWorkTanks;
@@ -90,7 +90,7 @@ public class ButtonsUp : MonoBehaviour
 				Game.GetComponent<game>().Fluid -= Game.GetComponent<game>().costEffectWorkTanks;
 				Game.GetComponent<game>().levelEffectWorkTanks += 1;
 				Game.GetComponent<game>().costEffectWorkTanks = Game.GetComponent<game>().costEffectWorkTanks * 1.4f;
-				Game.GetComponent<game>().effectWorkTanks = (int)(Game.GetComponent<game>().effectWorkTanks * 1.15f);
+				Game.GetComponent<game>().effectWorkTanks = System.Math.Max(Game.GetComponent<game>().effectWorkTanks + 1, (int)(Game.GetComponent<game>().effectWorkTanks * 1.15f));
 				break;
 
 		}
@@ -113,7 +113,7 @@ public class ButtonsUp : MonoBehaviour
 				Game.GetComponent<game>().costMaxKilns = Game.GetComponent<game>().costMaxKilns * 1.15f;
 				// Kiln and fluid capacity grow by 1.12 per level, not the 1.15 used for heat and
 				// tanks. For example, 50 becomes 56.
-				Game.GetComponent<game>().maxKilns = (int)(Game.GetComponent<game>().maxKilns * 1.12f);
+				Game.GetComponent<game>().maxKilns = System.Math.Max(Game.GetComponent<game>().maxKilns + 1, (int)(Game.GetComponent<game>().maxKilns * 1.12f));
 				break;
 			case "ButtonMaxWorkKilnsUp":
 				Game.GetComponent<game>().Kilns -= Game.GetComponent<game>().costMaxWorkKilns;
@@ -125,7 +125,7 @@ public class ButtonsUp : MonoBehaviour
 				Game.GetComponent<game>().Fluid -= Game.GetComponent<game>().costEffectWorkKilns;
 				Game.GetComponent<game>().levelEffectWorkKilns += 1;
 				Game.GetComponent<game>().costEffectWorkKilns = Game.GetComponent<game>().costEffectWorkKilns * 1.4f;
-				Game.GetComponent<game>().effectWorkKilns = (int)(Game.GetComponent<game>().effectWorkKilns * 1.15f);
+				Game.GetComponent<game>().effectWorkKilns = System.Math.Max(Game.GetComponent<game>().effectWorkKilns + 1, (int)(Game.GetComponent<game>().effectWorkKilns * 1.15f));
 				break;
 		}
 	}
@@ -145,7 +145,7 @@ public class ButtonsUp : MonoBehaviour
 				Game.GetComponent<game>().Tanks -= Game.GetComponent<game>().costMaxFluid;
 				Game.GetComponent<game>().levelMaxFluid += 1;
 				Game.GetComponent<game>().costMaxFluid = Game.GetComponent<game>().costMaxFluid * 1.15f;
-				Game.GetComponent<game>().maxFluid = (int)(Game.GetComponent<game>().maxFluid * 1.12f);
+				Game.GetComponent<game>().maxFluid = System.Math.Max(Game.GetComponent<game>().maxFluid + 1, (int)(Game.GetComponent<game>().maxFluid * 1.12f));
 				break;
 			case "ButtonMaxWorkFluidUp":
 				Game.GetComponent<game>().Kilns -= Game.GetComponent<game>().costMaxWorkFluid;
@@ -157,7 +157,7 @@ public class ButtonsUp : MonoBehaviour
 				Game.GetComponent<game>().Fluid -= Game.GetComponent<game>().costEffectWorkFluid;
 				Game.GetComponent<game>().levelEffectWorkFluid += 1;
 				Game.GetComponent<game>().costEffectWorkFluid = Game.GetComponent<game>().costEffectWorkFluid * 1.4f;
-				Game.GetComponent<game>().effectWorkFluid = (int)(Game.GetComponent<game>().effectWorkFluid * 1.15f);
+				Game.GetComponent<game>().effectWorkFluid = System.Math.Max(Game.GetComponent<game>().effectWorkFluid + 1, (int)(Game.GetComponent<game>().effectWorkFluid * 1.15f));
 				break;
 		}
 	}

@@ -192,5 +192,14 @@ public class jobs
                     .Select(f => Math.Round(Field(f + x), 4)));
         }
         Assert.Equal(new float[] { 600, 960, 960, 960 }, new[] { state.Heat, state.Tanks, state.Kilns, state.Fluid });
+        // Small values still grow by at least one.
+        foreach (var x in player.stages)
+        {
+            Set("effectWork" + x, 4);
+            Set("max" + x, 6);
+            player.Click("ButtonEffectWork" + x + "Up");
+            player.Click("ButtonMax" + x + "Up");
+            Assert.Equal(new float[] { 5, 7 }, new[] { Field("effectWork" + x), Field("max" + x) });
+        }
     }
 }
