@@ -232,7 +232,7 @@ public class Work : MonoBehaviour
         {
             // Each tick adds a tenth of the tank rate but takes the full rate from Heat, so heat
             // is used at ten times the output.
-            if(Game.GetComponent<game>().Heat > 0.1f * Game.GetComponent<game>().workTanks && Game.GetComponent<game>().Tanks < Game.GetComponent<game>().maxTanks)
+            if(Game.GetComponent<game>().Heat > WorkProductTanks && Game.GetComponent<game>().Tanks < Game.GetComponent<game>().maxTanks)
             {
                 Game.GetComponent<game>().Tanks += WorkProductTanks / 10;
                 Game.GetComponent<game>().Heat -= WorkProductTanks;
@@ -247,7 +247,7 @@ public class Work : MonoBehaviour
         {
             // Kilns uses 100 heat for each unit it makes: a tenth of the rate is added and ten
             // times the rate is taken from Heat.
-            if (Game.GetComponent<game>().Heat > Game.GetComponent<game>().workKilns && Game.GetComponent<game>().Kilns < Game.GetComponent<game>().maxKilns)
+            if (Game.GetComponent<game>().Heat > WorkProductKilns * 10 && Game.GetComponent<game>().Kilns < Game.GetComponent<game>().maxKilns)
             {
                 Game.GetComponent<game>().Kilns += WorkProductKilns / 10;
                 Game.GetComponent<game>().Heat -= WorkProductKilns * 10;
@@ -260,9 +260,9 @@ public class Work : MonoBehaviour
     {
         while (AvtoWorkFluidPanel.activeSelf)
         {
-            // Fluid uses 1000 heat for each unit it makes. Heat must be above 10 per assigned
-            // worker, and the amount taken can still push Heat below zero.
-            if (Game.GetComponent<game>().Heat > 10 * Game.GetComponent<game>().workFluid && Game.GetComponent<game>().Fluid < Game.GetComponent<game>().maxFluid)
+            // Fluid uses 1000 heat for each unit it makes. Heat must be above the amount taken,
+            // so it never goes below zero.
+            if (Game.GetComponent<game>().Heat > WorkProductFluid * 100 && Game.GetComponent<game>().Fluid < Game.GetComponent<game>().maxFluid)
             {
                 Game.GetComponent<game>().Fluid += WorkProductFluid / 10;
                 Game.GetComponent<game>().Heat -= WorkProductFluid * 100;
